@@ -482,13 +482,13 @@ namespace MSLib.MSInfo
             sb.AppendLine(string.Format("[{0}]", Units.DEF_NETWORK.XNS_REG_LONG_PATH));
             sb.AppendLine(string.Format("[{0}\\Device ID]", Units.DEF_NETWORK.XNS_REG_LONG_PATH));
 
-            foreach (MSInfoDeviceID item in msInfoSp.lstMSInfoDeviceID)
+            foreach (Units.DeviceID item in msInfoSp.lstMSInfoDeviceID)
             {
-                string sHeader = string.Format("[{0}\\Device ID\\{1}]", Units.DEF_NETWORK.XNS_REG_LONG_PATH, item.DeviceID);
+                string sHeader = string.Format("[{0}\\Device ID\\{1}]", Units.DEF_NETWORK.XNS_REG_LONG_PATH, item.m_nDeviceID);
                 sb.AppendLine(sHeader);
 
                 // Backslashes are doubled because .reg string values escape them.
-                string sBody = "\"SPPath\"=\"" + item.SPPath.Replace("\\", "\\\\") + "\"";
+                string sBody = "\"SPPath\"=\"" + item.m_strSPPath.Replace("\\", "\\\\") + "\"";
                 sb.AppendLine(sBody);
             }
 
