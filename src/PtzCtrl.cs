@@ -69,6 +69,7 @@ namespace MSLib.Units
         /// <summary>
         /// Settings object to hold name/value pairs.
         /// </summary>
+        [Serializable]
         public class ListItem
         {
             public uint m_nIndex;

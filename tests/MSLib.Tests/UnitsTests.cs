@@ -1,7 +1,9 @@
 namespace MSLib.Tests
 {
     using System;
+    using System.IO;
     using System.Reflection;
+    using System.Runtime.Serialization.Formatters.Binary;
     using MSLib.Units;
     using Xunit;
     using Record = MSLib.Units.Record;
@@ -58,6 +60,27 @@ namespace MSLib.Tests
             Assert.Equal((DRIVE_INDEX)2, target.m_ArchiveDisk);
             Assert.Equal(0u, target.m_nUID);
             Assert.Equal(0u, target.m_nParentUID);
+        }
+
+        [Fact]
+        public void PtzCtrlWithMiniMapItemsIsSent()
+        {
+            PtzCtrl source = new PtzCtrl();
+            PtzCtrl.ListItem item = new PtzCtrl.ListItem();
+            item.m_nIndex = 3;
+            item.m_strName = "Gate";
+            source.m_lstItem.Add(item);
+
+            BinaryFormatter formatter = new BinaryFormatter();
+            using (MemoryStream stream = new MemoryStream())
+            {
+                formatter.Serialize(stream, source);
+                stream.Position = 0;
+                PtzCtrl target = (PtzCtrl)formatter.Deserialize(stream);
+
+                Assert.Equal(3u, target.m_lstItem[0].m_nIndex);
+                Assert.Equal("Gate", target.m_lstItem[0].m_strName);
+            }
         }
     }
 }

@@ -193,7 +193,7 @@ namespace MSLib.MSInfo
                 MakeXNSFile();
 
                 // The import is started and not awaited, and its result is never checked.
-                Process.Start("regedit", "/S \"" + XnsPath + "\"");
+                using (Process.Start("regedit", "/S \"" + XnsPath + "\"")) { }
             }
             catch (Exception ex)
             {
