@@ -168,7 +168,7 @@ namespace MSLib.MSInfo
         {
             try
             {
-                OutputDebugString("MSInfoManager", string.Format("Initialize() -----------------"));
+                OutputDebugString("MSInfoManager", "Initialize() -----------------");
 
                 // The folder must exist before the first INI write, because the profile API does
                 // not create directories.
@@ -264,9 +264,9 @@ namespace MSLib.MSInfo
             WritePrivateProfileString(Section, Key, Value, MSInfoPath);
         }
 
-        public static void IniWriteValue(string Section, string Key, string Value, string avsPath)
+        public static void IniWriteValue(string Section, string Key, string Value, string FilePath)
         {
-            WritePrivateProfileString(Section, Key, Value, avsPath);
+            WritePrivateProfileString(Section, Key, Value, FilePath);
         }
 
         /// <summary>
@@ -282,11 +282,11 @@ namespace MSLib.MSInfo
             return strBuilder.ToString();
         }
 
-        public static string IniReadValue(string Section, string Key, string avsPath)
+        public static string IniReadValue(string Section, string Key, string FilePath)
         {
             StringBuilder strBuilder = new StringBuilder(2000);
 
-            GetPrivateProfileString(Section, Key, "", strBuilder, 2000, avsPath);
+            GetPrivateProfileString(Section, Key, "", strBuilder, 2000, FilePath);
 
             return strBuilder.ToString();
         }
