@@ -67,7 +67,7 @@ namespace MSLib.Units
         }
 
         /// <summary>
-        /// Settings object to hold name/value pairs.
+        /// An item of the mini-map list: its index and name.
         /// </summary>
         [Serializable]
         public class ListItem
